@@ -21,7 +21,15 @@ public class PlWeapLst : MonoBehaviour
         for (int i = 0; i < PlayerWeapons.Count; i++)
         {
             if(PlayerWeapons[i].Type==weaponKind){
-               
+                return;
+            }
+        }
+        for (int i = 0; i < PW.Length; i++)
+        {
+            if (PW[i].Type == weaponKind)
+            {
+                PlayerWeapons.Add(PlayerWeapons.Count, PW[i]);
+                return;
             }
         }
     }

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class MissionData
+{
+    public string InnerPath;
+}

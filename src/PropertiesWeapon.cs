@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class PropertiesWeapon : MonoBehaviour
+{
+    public WeaponsKinds Type;
+}
+
+public enum WeaponsKinds
+{
+    Pistol,
+    Rifle,
+    Shotgun,
+    Sniper
+}

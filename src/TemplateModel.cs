@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public abstract class TemplateModel : IdentifierClass
+{
+    public abstract void Init();
+}

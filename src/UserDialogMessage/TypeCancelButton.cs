@@ -1,0 +1,6 @@
+namespace UserDialogMessage
+{
+	public enum TypeCancelButton
+	{
+	}
+}
