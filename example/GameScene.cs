@@ -55,7 +55,6 @@ public class GameScene
         s.Pause.gameObject.SetActive(false);
         RectTransform arrow = new GameObject("CheckPointArrow", typeof(RectTransform)).GetComponent<RectTransform>();
         arrow.sizeDelta = new Vector2(40, 60);
-        EngineHost.AddAsset("UI/CheckPointArrow", arrow.gameObject);
         s.Arrows = Make<CheckPointArrow>("HUD", a => { a.ViewCam = s.Cam; a.GetComponent<MiniPullCheckArrow>().ArrowPrefab = arrow; });
 
         GameObject corners = new GameObject("Crosshair", typeof(RectTransform));
