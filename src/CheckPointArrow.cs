@@ -118,18 +118,17 @@ public class CheckPointArrow : MonoBehaviour
                             // Local direction in camera space; only its x and y steer the arrow,
                             // so a target behind the camera still gives a side or up/down heading.
                             relPos = camera.InverseTransformDirection(node.Target.position - origin);
-                            // Uses the rotation left on the arrow from the previous frame, so an
-                            // arrow coming off screen is placed from its old heading for one frame
-                            // before the new rotation applies.
-                            dirLocal = new Vector3(Screen.width / 2f, Screen.height / 2f, 0) + node.Obj.up * 500;
                             node.Obj.rotation = Quaternion.LookRotation(Vector3.forward, relPos);
+                            dirLocal = new Vector3(Screen.width / 2f, Screen.height / 2f, 0) + node.Obj.up * 500;
                             node.Obj.position = new Vector2(Mathf.Clamp(dirLocal.x, 50, Screen.width - 50), Mathf.Clamp(dirLocal.y, 50, Screen.height - 50));
                         }
                     }
                     else
                     {
-                        // Targets destroyed elsewhere or arrows lost are dropped here; the arrow
-                        // is not handed back to the pool.
+                        // Targets destroyed elsewhere or arrows lost are dropped here; a live
+                        // arrow is handed back to the pool.
+                        if (node.Obj != null)
+                            pullArrow.Return(node.Obj);
                         this.targets.RemoveAt(i);
                         i--;
                     }

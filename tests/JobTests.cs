@@ -33,10 +33,10 @@ public class JobTests
         s.Arrows.AddTarget(s.Enemy);
         Assert.Equal(3, s.Arrows.transform.childCount);
         UnityEngine.Object.Destroy(s.Checkpoint.gameObject);
-        Program.Frames(1);
+        Program.Frames(2);
         s.Arrows.Remove(s.Enemy);
-        // The destroyed target's node is dropped, and its arrow is not handed back.
-        Assert.StartsWith("1 shown", Program.Arrows(s));
+        // The destroyed target's node is dropped, and its arrow goes back to the pool.
+        Assert.StartsWith("0 shown", Program.Arrows(s));
     }
 
     [Fact]
