@@ -60,11 +60,11 @@ public class TargetCrosshair : MonoBehaviour
             ParentForTargets.SetActive(true);
             // Snaps position immediately so the crosshair does not show one frame at its old spot.
             ParentForTargetsTransform.position = targetTransform.position + upVector;
-            bool tragetIsAI = tform.gameObject.CompareTag("AI");
+            bool targetIsAI = tform.gameObject.CompareTag("AI");
             for (int i = 0; i < crosshairCorners.Length; i++)
             {
                 crosshairCorners[i].anchoredPosition = cornersStartPos[i];
-                if (!tragetIsAI)
+                if (!targetIsAI)
                 {
                     // Pushes each corner away from its own sign quadrant: right corners move +500
                     // in x, left -500; upper corners +150 in y, lower only -50. A corner at
