@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Plain serializable data; the fields are hidden in the Inspector, so values come from code.
 /// </summary>
-public class IdentifierClass:System.Object
+public class IdentifierClass
 {
     [HideInInspector]
     public int ID;
