@@ -8,7 +8,7 @@ public class CheckPointArrow : MonoBehaviour
     private List<NodeCheckPointArrow> targets = new List<NodeCheckPointArrow>();
     private NodeCheckPointArrow node;
     private Vector3 relPos;
-    private Vector3 dirLocal;
+    private Vector3 screenPos;
     private MiniPullCheckArrow pullArrow;
 
     public void AddTarget(Transform target)
@@ -119,8 +119,8 @@ public class CheckPointArrow : MonoBehaviour
                             // so a target behind the camera still gives a side or up/down heading.
                             relPos = camera.InverseTransformDirection(node.Target.position - origin);
                             node.Obj.rotation = Quaternion.LookRotation(Vector3.forward, relPos);
-                            dirLocal = new Vector3(Screen.width / 2f, Screen.height / 2f, 0) + node.Obj.up * 500;
-                            node.Obj.position = new Vector2(Mathf.Clamp(dirLocal.x, 50, Screen.width - 50), Mathf.Clamp(dirLocal.y, 50, Screen.height - 50));
+                            screenPos = new Vector3(Screen.width / 2f, Screen.height / 2f, 0) + node.Obj.up * 500;
+                            node.Obj.position = new Vector2(Mathf.Clamp(screenPos.x, 50, Screen.width - 50), Mathf.Clamp(screenPos.y, 50, Screen.height - 50));
                         }
                     }
                     else
